@@ -44,6 +44,7 @@ namespace UnityStandIn
 		/// <summary>Starts over: no objects, time 0, the given screen, PlayerPrefs from the file, seeded randomness.</summary>
 		public static void Reset(string prefsFile, int seed, int width = 1920, int height = 1080)
 		{
+			foreach (var left in objects.ToList()) Remove(left);
 			foreach (var list in new IList[] { objects, doomed, scripts, routines, nextTouches, nextKeys, Lines, Drawn }) list.Clear();
 			builders.Clear();
 			Physics.ignored.Clear();
