@@ -144,15 +144,18 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			var dt = Time.deltaTime;
-			foreach (var body in Host.objects.Where(g => g.inPlay).Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
+			var bodies = Host.objects.Where(g => g.inPlay).Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null).ToList();
+			foreach (var body in bodies)
 			{
 				body.velocity += (gravity + body.force) * dt;
 				body.spin += body.torque * dt;
 				body.force = body.torque = default;
+				body.transform.position += body.velocity * dt;
+				body.transform.rotation = Quaternion.Euler(body.spin * (dt * 180 / MathF.PI)) * body.transform.rotation;
+			}
+			foreach (var body in bodies)
+			{
 				var moved = body.transform;
-				moved.position += body.velocity * dt;
-				moved.rotation = Quaternion.Euler(body.spin * (dt * 180 / MathF.PI)) * moved.rotation;
-
 				var own = body.GetComponent<Collider>();
 				if (own == null) continue;
 				var touching = new HashSet<Collider>();
@@ -164,14 +167,14 @@ namespace UnityEngine
 					var (b0, b1) = other.Box();
 					float depth = float.MaxValue, side = 0;
 					int axis = 0;
-					for (var i = 0; i < 3 && depth >= 0; i++)
+					for (var i = 0; i < 3 && depth >= -1e-4f; i++)
 					{
 						float below = a1[i] - b0[i], above = b1[i] - a0[i];
 						if (below < depth) (depth, axis, side) = (below, i, -1);
 						if (above < depth) (depth, axis, side) = (above, i, 1);
 					}
 					if (depth < -1e-4f) continue;
-					if (depth <= 0)
+					if (depth <= 1e-4f)
 					{
 						if (body.contacts.Contains(other)) touching.Add(other);
 						continue;
