@@ -62,13 +62,12 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 
+	/// <summary>Nothing is drawn, so the pixels are not kept.</summary>
 	public class Texture2D : Texture
 	{
-		Color[] pixels;
+		public Texture2D(int width, int height) { }
 
-		public Texture2D(int width, int height) { pixels = new Color[width * height]; }
-
-		public void SetPixels(Color[] colors) => pixels = colors;
+		public void SetPixels(Color[] colors) { }
 		public void Apply() { }
 	}
 

@@ -145,6 +145,7 @@ namespace UnityEngine
 		{
 			var dt = Time.deltaTime;
 			var bodies = Host.objects.Where(g => g.inPlay).Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null).ToList();
+			var colliders = Colliders();
 			foreach (var body in bodies)
 			{
 				body.velocity += (gravity + body.force) * dt;
@@ -160,7 +161,7 @@ namespace UnityEngine
 				if (own == null) continue;
 				var touching = new HashSet<Collider>();
 				var hits = new List<Collision>();
-				foreach (var other in Colliders())
+				foreach (var other in colliders)
 				{
 					if (other.gameObject == body.gameObject || ignored.Contains((own, other))) continue;
 					var (a0, a1) = own.Box();
