@@ -64,9 +64,10 @@ public static class Example
 	{
 		foreach (var (kind, r, text) in Host.Drawn)
 			print($"{kind} \"{text?.Replace("\n", "\\n")}\" at {r.x:0},{r.y:0} size {r.width:0}x{r.height:0}");
+		var camera = Camera.main;
 		foreach (var obj in Host.InPlay.Where(g => g.GetComponent<Collider>() != null))
 		{
-			var p = Camera.main.WorldToScreenPoint(obj.transform.position);
+			var p = camera.WorldToScreenPoint(obj.transform.position);
 			if (p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height)
 				print($"object {obj.name} at tap {p.x:0} {Screen.height - p.y:0}");
 		}
