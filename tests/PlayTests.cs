@@ -30,6 +30,9 @@ public class PlayTests : Play
 		Assert.Equal((4, 4), (Swipe.turds[1], Level.poopVars[0]));
 		Run("frames 1");
 		Assert.True(Shows("X4") && !Shows("pointer"));
+		// A finger moves on its way up: the moved samples keep the swipe.
+		Run("touch began 960 1000", "frames 1", "touch moved 960 800", "frames 1", "touch ended 960 600");
+		Assert.Equal(3, Swipe.turds[1]);
 
 		InLevel1("staticPos=1");
 		Fling(1363, 1);

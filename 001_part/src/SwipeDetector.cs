@@ -61,14 +61,12 @@ public class SwipeDetector : MonoBehaviour {
 				        startPos = touch.position;
 				        startTime = Time.time;
 				        break;
-				    // A stationary phase re-arms the swipe, so a move followed by a pause still
-				    // counts when the finger lifts.
+				    // A finger that rests or moves keeps the swipe going until it lifts.
 				    case TouchPhase.Stationary:
 				        couldBeSwipe = true;
 				        break;
 				    case TouchPhase.Moved:
-				        // If the finger moved, this can't be a swipe
-				        couldBeSwipe = false;
+				        couldBeSwipe = true;
 				        break;
 				    case TouchPhase.Ended:
 				        // Check that the time it took for the swipe was short enough
