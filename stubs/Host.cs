@@ -22,7 +22,7 @@ namespace UnityStandIn
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static readonly List<Object> doomed = new List<Object>();
+		internal static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
 		static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly SortedDictionary<int, Action> builders = new SortedDictionary<int, Action>();
@@ -120,12 +120,12 @@ namespace UnityStandIn
 				script.guiDepth = GUI.depth;
 			}
 
-			foreach (var obj in doomed.ToList())
+			foreach (var (obj, at) in doomed.ToList().Where(d => d.at <= Time.time))
 			{
 				if (obj is GameObject gone) Remove(gone);
 				else if (obj is Component part) Remove(part);
 			}
-			doomed.Clear();
+			doomed.RemoveAll(d => d.at <= Time.time);
 			LoadPending();
 		}
 

@@ -16,10 +16,10 @@ namespace UnityEngine
 
 		public virtual string name { get => objectName; set => objectName = value; }
 
-		/// <summary>Takes effect at the end of the frame.</summary>
-		public static void Destroy(Object obj)
+		/// <summary>Takes effect at the end of the frame, once t seconds have passed.</summary>
+		public static void Destroy(Object obj, float t = 0)
 		{
-			if (obj) Host.doomed.Add(obj);
+			if (obj) Host.doomed.Add((obj, Time.time + t));
 		}
 
 		public static void DontDestroyOnLoad(Object target)

@@ -67,7 +67,11 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class AudioClip : Object { }
+	public sealed class AudioClip : Object
+	{
+		/// <summary>Seconds of sound: none, as the placeholders under Resources/ are blank.</summary>
+		public float length => 0;
+	}
 
 	public sealed class AudioSource : Component
 	{
@@ -78,6 +82,17 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (clip != null) Host.Write($"sound {clip.name} (volume {AudioListener.volume})");
+		}
+
+		/// <summary>Plays the clip from an object of its own at the position, which goes once the clip has played.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			var player = new GameObject("Sound");
+			player.transform.position = position;
+			var source = player.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
+			Object.Destroy(player, clip.length);
 		}
 	}
 

@@ -65,7 +65,7 @@ public class LevelTests : Play
 		PlayerPrefs.SetInt("level", 24);
 		PlayerPrefs.SetInt("info", 7);
 		Application.LoadLevel(6);
-		Run("frames 1");
+		Run("frames 2");
 		foreach (var tourist in Host.InPlay.Where(g => g.CompareTag("Tourist")).ToList()) tourist.SendMessage("OnDamage");
 		Run("frames 80");
 		Assert.True(Shows("RANK UP!") && !Shows("Flinging Complete!"));

@@ -174,7 +174,7 @@ public class PlayTests : Play
 		InLevel1("info=8");
 		PlayerPrefs.SetInt("level", 24);
 		Application.LoadLevel(6);
-		Run("frames 1");
+		Run("frames 2");
 		DownAll();
 		Run("frames 80", "tap 960 350", "frames 1");
 		Assert.Equal(new[] { "ad: interstitial", "scene 0 loaded" }, Host.Lines.TakeLast(2));

@@ -165,7 +165,8 @@ public class TouristBehavior : UnityEngine.MonoBehaviour
 		if(!hit)
 		{
 			hit = true;
-			this.GetComponent<UnityEngine.AudioSource>().Play();
+			// The yell plays from an object of its own, which outlives this one, removed below.
+			UnityEngine.AudioSource.PlayClipAtPoint(this.GetComponent<UnityEngine.AudioSource>().clip, this.transform.position);
 			UnityEngine.Camera.main.SendMessage("AddScore");
 			// Remove this enemy from the scene
 			UnityEngine.Object.Destroy(this.gameObject);
