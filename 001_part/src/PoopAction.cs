@@ -67,6 +67,8 @@ public class PoopAction : MonoBehaviour {
 		var sndSource = (AudioSource)sndObj.AddComponent(typeof(AudioSource));
 		sndSource.clip = splatClip;
 		sndSource.Play();
+		// The sound object goes once its clip has played.
+		UnityEngine.Object.Destroy(sndObj, splatClip ? splatClip.length : 0);
 		
 		ContactPoint contact = col.contacts[0];
         Quaternion contactRot = Quaternion.FromToRotation(Vector3.up, contact.normal);
