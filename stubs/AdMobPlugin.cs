@@ -8,7 +8,7 @@ public class AdMobPlugin : MonoBehaviour
 	bool shown;
 
 	/// <summary>Keeps its object across scene loads: the levels find "AdMob", made by the menu.</summary>
-	public override void Awake() => DontDestroyOnLoad(gameObject);
+	void Awake() => DontDestroyOnLoad(gameObject);
 
 	public void Show() => shown = true;
 	public void Hide() => shown = false;

@@ -150,11 +150,6 @@ namespace UnityEngine
 		internal bool started;
 		internal int guiDepth;
 
-		public virtual void Awake() { }
-		public virtual void Start() { }
-		public virtual void Update() { }
-		public virtual void OnCharacterColliderHit(Collider hit) { }
-
 		/// <summary>Runs the routine at once up to its first yield.</summary>
 		public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 	}

@@ -13,12 +13,12 @@ public class TextControl : UnityEngine.MonoBehaviour
 	public int moveToScreen;
 
 	// Use this for initialization
-	public override void Awake ()
+	public virtual void Awake ()
 	{
 		menuScript = (MenuAction)UnityEngine.Camera.main.GetComponent(typeof(MenuAction));
 	}
 
-	public override void Start ()
+	public virtual void Start ()
 	{
 		// A missing key reads as 0 and is raised to 1 here, so level 1 is always reachable.
 		unlock = UnityEngine.PlayerPrefs.GetInt("unlock");
@@ -67,7 +67,7 @@ public class TextControl : UnityEngine.MonoBehaviour
 	}
 
 	// Update is called once per frame
-	public override void Update ()
+	public virtual void Update ()
 	{
 		for (int i = 0; i < UnityEngine.Input.touchCount; ++i)
 		{

@@ -26,14 +26,14 @@ public class TouristBehavior : UnityEngine.MonoBehaviour
 	// Index of the chosen yell sound
 	int yell;
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 		swipeScript = (SwipeDetector)UnityEngine.Camera.main.GetComponent(typeof(SwipeDetector));
 		controller = (UnityEngine.CharacterController)this.GetComponent(typeof(UnityEngine.CharacterController));
 	}
 
 	// Use this for initialization
-	public override void Start()
+	public virtual void Start()
 	{
 		float random = UnityEngine.Random.Range(0, 0.4f);
 
@@ -67,7 +67,7 @@ public class TouristBehavior : UnityEngine.MonoBehaviour
 	}
 
 	// Update is called once per frame
-	public override void Update()
+	public virtual void Update()
 	{
 		if(!swipeScript.paused)
 		{
@@ -119,7 +119,7 @@ public class TouristBehavior : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public override void OnCharacterColliderHit(UnityEngine.Collider c)
+	public virtual void OnCharacterColliderHit(UnityEngine.Collider c)
 	{
 		state = "none";
 	}
