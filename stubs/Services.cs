@@ -29,7 +29,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Kept in the file the host names, so a later run reads them back; an unset key reads 0.</summary>
+	/// <summary>Kept in the file the host names, so a later run reads them back; an unset key reads the default.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> values = new Dictionary<string, int>();
@@ -44,7 +44,7 @@ namespace UnityEngine
 					values[pair[0]] = int.Parse(pair[1]);
 		}
 
-		public static int GetInt(string key) => values.TryGetValue(key, out var value) ? value : 0;
+		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var value) ? value : defaultValue;
 
 		public static void SetInt(string key, int value)
 		{

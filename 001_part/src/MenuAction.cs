@@ -46,13 +46,12 @@ public class MenuAction : MonoBehaviour {
 	
 	public virtual void  Start (){
 		// currentScreen, staticPos and audioActive are read back from PlayerPrefs, so the menu
-		// reopens on the last screen with the last options; unset keys give 0.
-		currentScreen = PlayerPrefs.GetInt("currentScreen");
+		// reopens on the last screen with the last options; unset keys give 0, but currentScreen 1.
+		currentScreen = PlayerPrefs.GetInt("currentScreen", 1);
 		staticPos = PlayerPrefs.GetInt("staticPos");
 		audioActive = PlayerPrefs.GetInt("audioActive");
 		
-		// Screen 1 is the resting position, so only higher screens need a move; a stored 0 leaves
-		// the field at 0 and Escape then moves to screen 2.
+		// Screen 1 is the resting position, so only higher screens need a move.
 		if(currentScreen > 1)
 			moveScreen(currentScreen);
 		// audioActive is boxed as an object, so comparisons go through object.Equals against boxed
