@@ -95,12 +95,10 @@ public class SwipeDetector : MonoBehaviour {
 										var centerPos = throwPoint.position;
 										centerPos.x = 0;
 										throwPoint.position = centerPos;
-										var centerRot = throwPoint.rotation;
-										// Quaternion components are set directly here, not Euler
-										// angles; SpawnPoop later overwrites the Y Euler angle
-										// anyway.
+										var centerRot = throwPoint.eulerAngles;
+										// SpawnPoop later overwrites the Y Euler angle anyway.
 										centerRot.y = 0;
-										throwPoint.rotation = centerRot;
+										throwPoint.eulerAngles = centerRot;
 										rotY = 0;
 									}
 				            		// Strength is swipe length in screen heights over time: half a
@@ -113,9 +111,9 @@ public class SwipeDetector : MonoBehaviour {
 									
 									// Swipes weaker than 0.2 are ignored and use no stock.
 									if(strength > 0.2f) {
-										var throwRot = throwPoint.rotation;
+										var throwRot = throwPoint.eulerAngles;
 										throwRot.y = rotY;
-										throwPoint.rotation = throwRot;
+										throwPoint.eulerAngles = throwRot;
 										// Each type's stock is checked only here; SpawnPoop then
 										// decrements it and copies the count into
 										// levelScript.poopVars at the same index.
