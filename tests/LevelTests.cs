@@ -45,6 +45,9 @@ public class LevelTests : Play
 		Assert.Equal((1, 1), (Swipe.staticPos, PlayerPrefs.GetInt("staticPos")));
 		Run("tap 960 830", "frames 1");
 		Assert.True(Shows("Unpause"));
+		// Back closes options as the Back button does, back to the pause screen.
+		Run("tap 960 670", "back", "frames 1");
+		Assert.True(Shows("Unpause") && Swipe.paused);
 		Run("tap 960 350", "frames 1");
 		Assert.True(Shows("pointer"));
 	}

@@ -218,11 +218,11 @@ this.adBanner.Refresh();
 /// </summary>
 public virtual void Update()
 {
-// Escape closes pause first. On the finish or fail screen it loads scene 0 directly, bypassing
-// loadLevel. Otherwise it closes options, or it opens pause.
+// Escape closes pause first, unless options is open over it. On the finish or fail screen it loads
+// scene 0 directly, bypassing loadLevel. Otherwise it closes options, or it opens pause.
 if (global::UnityEngine.Input.GetKeyDown(global::UnityEngine.KeyCode.Escape))
 {
-if (this.pauseGUI)
+if ((this.pauseGUI && !(this.optionsGUI)))
 {
 this.pauseGUI = false;
 this.swipeScript.paused = false;
