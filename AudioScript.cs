@@ -6,7 +6,7 @@ public virtual void Start()
 {
 // Keeps this object alive across scene loads, so level music started once keeps playing between
 // levels.
-DontDestroyOnLoad(((global::UnityEngine.Object)(this)));
+DontDestroyOnLoad(this);
 }
 
 public virtual void Update()

@@ -53,9 +53,9 @@ private int timeTick;
 
 public virtual void Awake()
 {
-this.swipeScript = ((global::SwipeDetector)(this.gameObject.GetComponent<global::SwipeDetector>()));
-this.adBanner = ((global::AdMobPlugin)(global::UnityEngine.GameObject.Find("AdMob").GetComponent<global::AdMobPlugin>()));
-this.loadingScript = ((global::LoadingScreen)(global::UnityEngine.GameObject.Find("LoadingBackground").GetComponent<global::LoadingScreen>()));
+this.swipeScript = this.gameObject.GetComponent<global::SwipeDetector>();
+this.adBanner = global::UnityEngine.GameObject.Find("AdMob").GetComponent<global::AdMobPlugin>();
+this.loadingScript = global::UnityEngine.GameObject.Find("LoadingBackground").GetComponent<global::LoadingScreen>();
 }
 
 /// <summary>
@@ -68,27 +68,27 @@ public virtual void Start()
 this.level = global::UnityEngine.PlayerPrefs.GetInt("level");
 this.unlock = global::UnityEngine.PlayerPrefs.GetInt("unlock");
 this.staticPos = global::UnityEngine.PlayerPrefs.GetInt("staticPos");
-this.audioActive = ((object)(global::UnityEngine.PlayerPrefs.GetInt("audioActive")));
+this.audioActive = global::UnityEngine.PlayerPrefs.GetInt("audioActive");
 this.info = global::UnityEngine.PlayerPrefs.GetInt("info");
 // An array left empty in the Inspector becomes five zeros, so the level % 5 lookups below stay in
 // range but give no ammo.
-if (((global::System.Array)(this.turds)).Length == 0)
+if (this.turds.Length == 0)
 {
 this.turds = new int[5];
 }
-if (((global::System.Array)(this.snipers)).Length == 0)
+if (this.snipers.Length == 0)
 {
 this.snipers = new int[5];
 }
-if (((global::System.Array)(this.bombs)).Length == 0)
+if (this.bombs.Length == 0)
 {
 this.bombs = new int[5];
 }
-if (((global::System.Array)(this.spreaders)).Length == 0)
+if (this.spreaders.Length == 0)
 {
 this.spreaders = new int[5];
 }
-if (((global::System.Array)(this.diarrheas)).Length == 0)
+if (this.diarrheas.Length == 0)
 {
 this.diarrheas = new int[5];
 }
@@ -127,7 +127,7 @@ for (
 x += 1)
 {
 global::UnityEngine.GameObject y = global::UnityEngine.GameObject.Find(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Tourists", x));
-if (((((global::UnityEngine.Object)(y)) != ((global::UnityEngine.Object)(null))) && (((this.level % 5) + 1) != x)))
+if (((y != null) && (((this.level % 5) + 1) != x)))
 {
 y.SetActive(false);
 }
@@ -151,11 +151,11 @@ global::UnityEngine.AudioListener.volume = 0;
 }
 // Creates the music object only when none exists yet. Together with the object surviving scene
 // loads through AudioScript, this keeps a single track running and does not restart it each level.
-if ((((global::UnityEngine.Object)(global::UnityEngine.GameObject.Find("levelMusic"))) == ((global::UnityEngine.Object)(null))))
+if ((global::UnityEngine.GameObject.Find("levelMusic") == null))
 {
 global::UnityEngine.GameObject bb = new global::UnityEngine.GameObject();
 bb.name = "levelMusic";
-bb.transform.position = ((global::UnityEngine.Component)(global::UnityEngine.Camera.main)).transform.position;
+bb.transform.position = global::UnityEngine.Camera.main.transform.position;
 bb.AddComponent(typeof(global::UnityEngine.AudioSource));
 // Levels below 25 use swing, 25 to 48 use monkeys, and 49 to 72 use swing again. From level 73 no
 // clip is assigned.
@@ -195,7 +195,7 @@ global::UnityEngine.Color[] array = new global::UnityEngine.Color[4];
 {
 int i = 0;
 for (
-; (i < ((global::System.Array)(array)).Length); 
+; (i < array.Length); 
 i += 1)
 {
 array[i] = global::UnityEngine.Color.white;
@@ -283,48 +283,48 @@ if ((this.timeTick > 350))
 global::System.Single x = global::UnityEngine.Random.Range(0f, 30f);
 if (!(x <= 29.9f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[0];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[0];
 }
 else if (!(x <= 29.8f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[1];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[1];
 }
 else if (!(x <= 29.7f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[2];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[2];
 }
 else if (!(x <= 29.6f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[3];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[3];
 }
 else if (!(x <= 29.5f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[4];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[4];
 }
 else if (!(x <= 29.4f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[5];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[5];
 }
 else if (!(x <= 29.3f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[6];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[6];
 }
 else if (!(x <= 29.2f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[7];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[7];
 }
 else if (!(x <= 29.1f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[8];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[8];
 }
 else if (!(x <= 29f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[9];
+this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[9];
 }
 // A miss resets the counter to 250, so the next attempt comes after 100 frames instead of 350.
 if (!(x <= 29f))
 {
-((global::UnityEngine.Component)(this)).GetComponent<global::UnityEngine.AudioSource>().Play();
+this.GetComponent<global::UnityEngine.AudioSource>().Play();
 this.timeTick = 0;
 }
 else
