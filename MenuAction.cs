@@ -110,17 +110,13 @@ public class MenuAction : MonoBehaviour {
 	/// </summary>
 	public virtual void moveScreen(int toScreen){
 		if(toScreen == 1) {
-			var newPos = 0f;
-			var pos = screens.transform.position; screens.transform.position = pos = new Vector3(pos.x, newPos, pos.z);
+			var pos = screens.transform.position; screens.transform.position = new Vector3(pos.x, 0f, pos.z);
 		} else if(toScreen == 2) {
-			var newPos = 2.15f;
-			var pos = screens.transform.position; screens.transform.position = pos = new Vector3(pos.x, newPos, pos.z);
+			var pos = screens.transform.position; screens.transform.position = new Vector3(pos.x, 2.15f, pos.z);
 		} else if (toScreen == 3) {
-			var newPos = 4.85f;
-			var pos = screens.transform.position; screens.transform.position = pos = new Vector3(pos.x, newPos, pos.z);
+			var pos = screens.transform.position; screens.transform.position = new Vector3(pos.x, 4.85f, pos.z);
 		} else if (toScreen == 4) {
-			var newPos = 7.35f;
-			var pos = screens.transform.position; screens.transform.position = pos = new Vector3(pos.x, newPos, pos.z);
+			var pos = screens.transform.position; screens.transform.position = new Vector3(pos.x, 7.35f, pos.z);
 		}
 		currentScreen = toScreen;
 		PlayerPrefs.SetInt("currentScreen", currentScreen);

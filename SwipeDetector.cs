@@ -72,12 +72,10 @@ public class SwipeDetector : MonoBehaviour {
 				        // Check that the time it took for the swipe was short enough
 				        var swipeTime = Time.time - startTime;
 				        var swipeDist = (touch.position - startPos).magnitude;
-						Vector2 endPos;
 				        if (couldBeSwipe) {
 			            	if (swipeTime < maxSwipeTime && swipeDist > minSwipeDist) {
 								var lastSwipeY = touch.position.y - startPos.y;
 				            	var lastSwipeX = touch.position.x - startPos.x;
-								endPos = touch.position;
 								// Only upward swipes throw.
 								if(lastSwipeY > 0) {
 									if(staticPos == 0) {
@@ -170,19 +168,17 @@ public class SwipeDetector : MonoBehaviour {
 			var r3 = Random.Range(-10, 10);
 			projectile = (Rigidbody)Instantiate(spreader, throwPoint.position, throwPoint.rotation);
 			projectile.AddRelativeForce(new Vector3(spread * 450 * sceneSpreadMult + spread * strength * 120 + r1, height * 10 + height * strength * 50 + 100 + r2 + sceneHeight, strength * 100 + 200 + r3 + sceneStrength));
-			var projectile2 = (Rigidbody)null;
 			r1 = Random.Range(-5, 5);
 			r2 = Random.Range(-10, 10);
 			r3 = Random.Range(-10, 10);
 			// The two extra spreader pieces start slightly below and behind, pushed 80 to either
 			// side.
-			projectile2 = (Rigidbody)Instantiate(spreader, throwPoint.position + new Vector3(0.05f, -0.05f, -0.1f), throwPoint.rotation);
+			var projectile2 = (Rigidbody)Instantiate(spreader, throwPoint.position + new Vector3(0.05f, -0.05f, -0.1f), throwPoint.rotation);
 			projectile2.AddRelativeForce(new Vector3(spread * 450 * sceneSpreadMult + spread * strength * 120 + 80 + r1, height * 10 + height * strength * 50 + 90 + r2 + sceneHeight, strength * 100 + 200 + r3 + sceneStrength));
-			var projectile3 = (Rigidbody)null;
 			r1 = Random.Range(-5, 5);
 			r2 = Random.Range(-10, 10);
 			r3 = Random.Range(-10, 10);
-			projectile3 = (Rigidbody)Instantiate(spreader, throwPoint.position + new Vector3(-0.05f, -0.05f, -0.1f), throwPoint.rotation);
+			var projectile3 = (Rigidbody)Instantiate(spreader, throwPoint.position + new Vector3(-0.05f, -0.05f, -0.1f), throwPoint.rotation);
 			projectile3.AddRelativeForce(new Vector3(spread * 450 * sceneSpreadMult + spread * strength * 120 - 80 + r1, height * 10 + height * strength * 50 + 90 + r2 + sceneHeight, strength * 100 + 200 + r3 + sceneStrength));
 			
 			spreaders[level % 5] = spreaders[level % 5] - 1;
@@ -190,9 +186,9 @@ public class SwipeDetector : MonoBehaviour {
 		}  else if(type == "diarrhea") {
 			// Three stream effects at pitches -4, -6 and -8 times strength fan upward with harder
 			// swipes.
-			var stream1 = (GameObject)Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-4 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
-			var stream2 = (GameObject)Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-6 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
-			var stream3 = (GameObject)Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-8 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
+			Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-4 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
+			Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-6 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
+			Instantiate(diarrheaStream, throwPoint.position, throwPoint.rotation * Quaternion.Euler(new Vector3(-8 * strength - sceneHeight * 0.1f, spread * 69 + spread * strength * 1.5f, 0.0f)));
 			
 			diarrheas[level % 5] = diarrheas[level % 5] - 1;
 			levelScript.poopVars[4] = diarrheas[level % 5];
