@@ -107,7 +107,7 @@ this.poopVars = new int[] {this.turds[(this.level % 5)], this.snipers[(this.leve
 // previous value.
 int c = 0;
 for (
-; (c < 5); 
+; (c < this.poopVars.Length); 
 c += 1)
 {
 if ((this.poopVars[c] > 0))
@@ -121,27 +121,27 @@ this.swipeScript.activePoop = this.activePoop;
 {
 // Only the tourist group numbered (level % 5) + 1 stays active; for example, level 12 keeps
 // Tourists3. Groups that are not found are skipped.
-int x = 1;
+int group = 1;
 for (
-; (x <= 5); 
-x += 1)
+; (group <= 5); 
+group += 1)
 {
-global::UnityEngine.GameObject y = global::UnityEngine.GameObject.Find(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Tourists", x));
-if (((y != null) && (((this.level % 5) + 1) != x)))
+global::UnityEngine.GameObject tourists = global::UnityEngine.GameObject.Find(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Tourists", group));
+if (((tourists != null) && (((this.level % 5) + 1) != group)))
 {
-y.SetActive(false);
+tourists.SetActive(false);
 }
 }
 }
 // Ten clips, loaded from Audio/fart-0 to Audio/fart-9, are used by the random sound in Update.
 this.fartClips = new global::UnityEngine.AudioClip[10];
 {
-int @as = 0;
+int i = 0;
 for (
-; (@as < 10); 
-@as += 1)
+; (i < this.fartClips.Length); 
+i += 1)
 {
-this.fartClips[@as] = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Audio/fart-", @as), typeof(global::UnityEngine.AudioClip))));
+this.fartClips[i] = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("Audio/fart-", i), typeof(global::UnityEngine.AudioClip))));
 }
 }
 // audioActive uses 1 for muted and 0 for sound on, so a missing key (0) means audio is on.
@@ -153,34 +153,34 @@ global::UnityEngine.AudioListener.volume = 0;
 // loads through AudioScript, this keeps a single track running and does not restart it each level.
 if ((global::UnityEngine.GameObject.Find("levelMusic") == null))
 {
-global::UnityEngine.GameObject bb = new global::UnityEngine.GameObject();
-bb.name = "levelMusic";
-bb.transform.position = global::UnityEngine.Camera.main.transform.position;
-bb.AddComponent(typeof(global::UnityEngine.AudioSource));
+global::UnityEngine.GameObject music = new global::UnityEngine.GameObject();
+music.name = "levelMusic";
+music.transform.position = global::UnityEngine.Camera.main.transform.position;
+music.AddComponent(typeof(global::UnityEngine.AudioSource));
 // Levels below 25 use swing, 25 to 48 use monkeys, and 49 to 72 use swing again. From level 73 no
 // clip is assigned.
 if ((this.level < 25))
 {
-((global::UnityEngine.AudioSource)(bb.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/swing")));
+((global::UnityEngine.AudioSource)(music.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/swing")));
 }
 else
 {
 if ((this.level < 49))
 {
-((global::UnityEngine.AudioSource)(bb.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/monkeys")));
+((global::UnityEngine.AudioSource)(music.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/monkeys")));
 }
 else
 {
 if ((this.level < 73))
 {
-((global::UnityEngine.AudioSource)(bb.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/swing")));
+((global::UnityEngine.AudioSource)(music.GetComponent(typeof(global::UnityEngine.AudioSource)))).clip = ((global::UnityEngine.AudioClip)(global::UnityEngine.Resources.Load("Audio/swing")));
 }
 }
 }
-((global::UnityEngine.AudioSource)(bb.GetComponent(typeof(global::UnityEngine.AudioSource)))).Play();
-((global::UnityEngine.AudioSource)(bb.GetComponent(typeof(global::UnityEngine.AudioSource)))).loop = true;
+((global::UnityEngine.AudioSource)(music.GetComponent(typeof(global::UnityEngine.AudioSource)))).Play();
+((global::UnityEngine.AudioSource)(music.GetComponent(typeof(global::UnityEngine.AudioSource)))).loop = true;
 // This component keeps the music object across scene loads.
-bb.AddComponent<global::AudioScript>();
+music.AddComponent<global::AudioScript>();
 }
 // The entry order matches the saved staticPos value, which indexes this list and is passed to the
 // swipe script.
@@ -191,17 +191,17 @@ this.listStyle = new global::UnityEngine.GUIStyle();
 this.listStyle.normal.textColor = global::UnityEngine.Color.white;
 // A 2x2 white texture serves as the hover background for popup list entries.
 global::UnityEngine.Texture2D tex = new global::UnityEngine.Texture2D(2, 2);
-global::UnityEngine.Color[] array = new global::UnityEngine.Color[4];
+global::UnityEngine.Color[] colors = new global::UnityEngine.Color[4];
 {
 int i = 0;
 for (
-; (i < array.Length); 
+; (i < colors.Length); 
 i += 1)
 {
-array[i] = global::UnityEngine.Color.white;
+colors[i] = global::UnityEngine.Color.white;
 }
 }
-tex.SetPixels(array);
+tex.SetPixels(colors);
 tex.Apply();
 this.listStyle.hover.background = tex;
 this.listStyle.onHover.background = tex;
@@ -262,7 +262,7 @@ if (((this.poopsRemaining != 0) && (this.poopVars[this.activePoop] == 0)))
 {
 int c = 0;
 for (
-; (c < 5); 
+; (c < this.poopVars.Length); 
 c += 1)
 {
 if (((c != this.activePoop) && (this.poopVars[c] > 0)))
