@@ -280,7 +280,7 @@ this.timeTick += 1;
 // each 0.1 band picks a clip; for example, x = 29.95 gives clip 0 and x = 29.05 gives clip 9.
 if ((this.timeTick > 350))
 {
-global::System.Single x = global::UnityEngine.Random.Range(0f, 30f);
+float x = global::UnityEngine.Random.Range(0f, 30f);
 if (!(x <= 29.9f))
 {
 this.GetComponent<global::UnityEngine.AudioSource>().clip = this.fartClips[0];
